@@ -1247,10 +1247,10 @@ namespace Ixlelin.UserPanel
                 CriteriaRetrieve objCriteria = new CriteriaRetrieve(typeof(GRNHDTMEntity));
                 objCondition = objCriteria.NewCondition();
                 objCondition.Equals("REC_NO", _Entity.REC_NO);
-                EntityObject objEntity = Trans.RetrieveEntity(objCriteria);
-                if (objEntity != null)
+                EntityObject objEntityZZ = Trans.RetrieveEntity(objCriteria);
+                if (objEntityZZ != null)
                 {
-                    GRNHDTMEntity objZZMEMO = ((GRNHDTMEntity)(objEntity));
+                    GRNHDTMEntity objZZMEMO = ((GRNHDTMEntity)(objEntityZZ));
                     if (objZZMEMO.ODTP_STATUS == "C")
                     {
                         throw new LogisticException("REC_NO", "Posted", _Entity.REC_NO);
