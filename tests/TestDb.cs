@@ -16,6 +16,15 @@ namespace Ixlelin.Tests
 	{
 		private static bool _Loaded = false;
 
+		static TestDb()
+		{
+			// Once a request exists, Mono reads the configuration as a web application's: the one in the
+			// application's folder (App.config, copied there as Web.config).
+			AppDomain.CurrentDomain.SetData(".appPath", AppDomain.CurrentDomain.BaseDirectory);
+			AppDomain.CurrentDomain.SetData(".appVPath", "/");
+			AppDomain.CurrentDomain.SetData(".:!MonoAspNetHostedApp!:.", "yes");
+		}
+
 		private static string Root()
 		{
 			DirectoryInfo objDir = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
@@ -30,6 +39,7 @@ namespace Ixlelin.Tests
 			_Loaded = true;
 		}
 
+		/// <summary>Loads the database anew unless it still holds what the seed left.</summary>
 		public static void EnsureLoaded()
 		{
 			if (!_Loaded) Reset();
@@ -77,6 +87,7 @@ namespace Ixlelin.Tests
 			StringWriter objWriter = new StringWriter();
 			HttpContext objContext = new HttpContext(new HttpRequest("", "http://127.0.0.1/UID08022B.aspx", objQuery), new HttpResponse(objWriter));
 			HttpContext.Current = objContext;
+			_Loaded = false;
 			UID08022BUI objAction = new UID08022BUI();
 			objAction.OnInit(objContext);
 			objAction.Process();

@@ -251,7 +251,7 @@ namespace Ixlelin.Framework.Business
 		{
 			string objAttributes = " name=\"" + HttpUtility.HtmlAttributeEncode(_Name) + "\" value=\"" + HttpUtility.HtmlAttributeEncode(_Text) + "\"";
 			if (IsHidden) return "<input type=\"hidden\"" + objAttributes + ">";
-			return "<input type=\"" + InputType + "\"" + objAttributes + " size=\"" + Math.Max(4, Math.Min(_Length, 60)) + "\""
+			return "<input type=\"" + InputType + "\"" + objAttributes + " size=\"" + Math.Max(4, Math.Min(_Length == 0 ? 20 : _Length, 60)) + "\""
 				+ (Editable(objViewStatus) ? Events : " readonly") + ">";
 		}
 
