@@ -144,6 +144,7 @@ namespace Ixlelin.Framework
 		private string _TABLE_NAME = "";
 		private string _ZZLOGON_ID = "";
 		private VContexts _ACCESS_AUTH = new VContexts();
+		private Dictionary<string, List<VContexts>> _Rows = new Dictionary<string, List<VContexts>>();
 
 		public string ZZLiveBlock
 		{
@@ -175,9 +176,15 @@ namespace Ixlelin.Framework
 			get { return _ACCESS_AUTH; }
 		}
 
+		/// <summary>Read once per user and table: Verify asks for the same rows table after table.</summary>
 		private List<VContexts> Rows()
 		{
-			return ZZData.Rows(_Trans, "SELECT * FROM zzdataperm WHERE logon_id = {0} AND table_name = {1}", _ZZLOGON_ID, _TABLE_NAME);
+			string objKey = _ZZLOGON_ID + "|" + _TABLE_NAME;
+			if (!_Rows.ContainsKey(objKey))
+			{
+				_Rows[objKey] = ZZData.Rows(_Trans, "SELECT * FROM zzdataperm WHERE logon_id = {0} AND table_name = {1}", _ZZLOGON_ID, _TABLE_NAME);
+			}
+			return _Rows[objKey];
 		}
 
 		public void DataAccessRight()
