@@ -33,11 +33,6 @@ namespace Ixlelin.Tests
 			return objRows[0];
 		}
 
-		private void Exec(string objSql)
-		{
-			new QueryRows(_Trans) { CommandText = objSql + " RETURNING 1" }.Open();
-		}
-
 		private UID08022BE Retrieve(UID08022BM objModel, string objCode, string objREC_DT, params string[] objData)
 		{
 			XEventArgs objArgs = new XEventArgs();
@@ -83,7 +78,7 @@ namespace Ixlelin.Tests
 		{
 			Assert.Equal("DataEOF", Line("NEXT", "GRN26-0001-002"));
 			Assert.Equal("DataBOF", Line("PREV", "GRN26-0001-001"));
-			Exec("DELETE FROM grndtlm");
+			TestDb.Exec(_Trans, "DELETE FROM grndtlm");
 			Assert.Equal("DataBlank", Line("FIRST", ""));
 			Assert.Equal("DataBlank", Line("LAST", ""));
 		}
@@ -99,8 +94,8 @@ namespace Ixlelin.Tests
 		[Fact]
 		public void Retrieves_keep_to_the_GRN_and_to_the_data_permission()
 		{
-			Exec("INSERT INTO grndtlm (rec_no, rec_dt, zsecurity_code1, zsecurity_right) VALUES ('GRN26-0002', 'GRN26-0002-001', 'HQ', 50)");
-			Exec("INSERT INTO grndtlm (rec_no, rec_dt, zsecurity_code1, zsecurity_right) VALUES ('GRN26-0001', 'GRN26-0001-003', 'BR', 50)");
+			TestDb.Exec(_Trans, "INSERT INTO grndtlm (rec_no, rec_dt, zsecurity_code1, zsecurity_right) VALUES ('GRN26-0002', 'GRN26-0002-001', 'HQ', 50)");
+			TestDb.Exec(_Trans, "INSERT INTO grndtlm (rec_no, rec_dt, zsecurity_code1, zsecurity_right) VALUES ('GRN26-0001', 'GRN26-0001-003', 'BR', 50)");
 			Assert.Equal("GRN26-0001-002", Line("LAST", ""));
 			Assert.Equal("GRN26-0001-003", Retrieve(TestDb.Model(_Trans, "CLERK", "CLERK"), "LAST", "").REC_DT);
 		}
@@ -216,7 +211,7 @@ namespace Ixlelin.Tests
 		[InlineData("101", "OVER_REC")]
 		public void UserDefine_refuses_and_the_rolled_back_post_writes_nothing(string objQty, string objLogistic)
 		{
-			Exec("UPDATE grndtlm SET trans_qty = " + objQty + " WHERE rec_dt = 'GRN26-0001-001'");
+			TestDb.Exec(_Trans, "UPDATE grndtlm SET trans_qty = " + objQty + " WHERE rec_dt = 'GRN26-0001-001'");
 			_Trans.Commit();
 			try
 			{
@@ -230,7 +225,7 @@ namespace Ixlelin.Tests
 			finally
 			{
 				_Trans.RollBack();
-				Exec("UPDATE grndtlm SET trans_qty = 40 WHERE rec_dt = 'GRN26-0001-001'");
+				TestDb.Exec(_Trans, "UPDATE grndtlm SET trans_qty = 40 WHERE rec_dt = 'GRN26-0001-001'");
 				_Trans.Commit();
 			}
 		}

@@ -20,11 +20,6 @@ namespace Ixlelin.Tests
 			_Trans.Close();
 		}
 
-		private void Exec(string objSql)
-		{
-			new QueryRows(_Trans) { CommandText = objSql + " RETURNING 1" }.Open();
-		}
-
 		[Fact]
 		public void XConvert_round_trips_and_empties()
 		{
@@ -58,8 +53,8 @@ namespace Ixlelin.Tests
 		[Fact]
 		public void ZZDataPermission_conditions_follow_the_users_row_for_the_table()
 		{
-			Exec("INSERT INTO grndtlm (rec_no, rec_dt, zsecurity_code1, zsecurity_right) VALUES ('GRN26-0001', 'GRN26-0001-003', 'BR', 50)");
-			Exec("UPDATE grndtlm SET zsecurity_right = 60 WHERE rec_dt = 'GRN26-0001-002'");
+			TestDb.Exec(_Trans, "INSERT INTO grndtlm (rec_no, rec_dt, zsecurity_code1, zsecurity_right) VALUES ('GRN26-0001', 'GRN26-0001-003', 'BR', 50)");
+			TestDb.Exec(_Trans, "UPDATE grndtlm SET zsecurity_right = 60 WHERE rec_dt = 'GRN26-0001-002'");
 			string[] objHQ = { "GRN26-0001-001", "GRN26-0001-002" };
 			Assert.Equal(objHQ, Lines("GRNDTLM", "ADMIN", (p, c) => p.AccessCondition(c)));
 			Assert.Equal(new[] { "GRN26-0001-001" }, Lines("GRNDTLM", "ADMIN", (p, c) => p.UpdateCondition(c)));
@@ -78,7 +73,7 @@ namespace Ixlelin.Tests
 		[Fact]
 		public void ZZDefault_keeps_a_value_else_takes_the_default_else_the_current()
 		{
-			Exec("INSERT INTO zzdefault VALUES ('UID08022B', 'TRANS_QTY', '12.5'), ('UID08022B', 'TRANS_DATE', '2026-09-01'), ('UID08022B', 'SERIAL_NO', '9')");
+			TestDb.Exec(_Trans, "INSERT INTO zzdefault VALUES ('UID08022B', 'TRANS_QTY', '12.5'), ('UID08022B', 'TRANS_DATE', '2026-09-01'), ('UID08022B', 'SERIAL_NO', '9')");
 			ZZDefault objDefault = new ZZDefault();
 			objDefault.Trans = _Trans;
 			objDefault.UID_CODE = "UID08022B";
@@ -107,7 +102,7 @@ namespace Ixlelin.Tests
 		{
 			Assert.Equal("3 GRN26-0001-003", Serial("GRN26-0001"));
 			Assert.Equal("1 GRN26-0009-001", Serial("GRN26-0009"));
-			Exec("UPDATE grndtlm SET serial_no = 11 WHERE rec_dt = 'GRN26-0001-001'");
+			TestDb.Exec(_Trans, "UPDATE grndtlm SET serial_no = 11 WHERE rec_dt = 'GRN26-0001-001'");
 			Assert.Equal("12 GRN26-0001-012", Serial("GRN26-0001"));
 		}
 	}

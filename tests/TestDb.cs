@@ -62,6 +62,12 @@ namespace Ixlelin.Tests
 			Scalar(objSql);
 		}
 
+		/// <summary>Runs a statement in the context's own transaction.</summary>
+		public static void Exec(StreamContext objTrans, string objSql)
+		{
+			new QueryRows(objTrans) { CommandText = objSql }.Open();
+		}
+
 		public static StreamContext Writeable()
 		{
 			EnsureLoaded();
