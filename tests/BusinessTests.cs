@@ -175,6 +175,10 @@ namespace Ixlelin.Tests
 			objEntity = _Model.Update(objEntity);
 			Assert.Empty(objEntity.Exceptions);
 			Assert.Equal("45.00|Recounted|ADMIN", Scalar("SELECT trans_qty || '|' || trans_rmk || '|' || zchg_user FROM grndtlm WHERE rec_dt = 'GRN26-0001-001'"));
+
+			// A line whose security right is above the user's (ADMIN: 50) is not his to update.
+			TestDb.Exec(_Trans, "UPDATE grndtlm SET zsecurity_right = 90 WHERE rec_dt = 'GRN26-0001-002'");
+			Assert.Equal("DataNotFd", _Model.Update(Retrieve(_Model, "", "GRN26-0001-002")).Exceptions[0].Logistic);
 		}
 
 		[Fact]
@@ -204,6 +208,8 @@ namespace Ixlelin.Tests
 			Assert.Equal("REC ITEM-A 40.00 1.2500 ADMIN;REC ITEM-B 20.00 0.4000 ADMIN", Scalar("SELECT string_agg(trans_tp_code || ' ' || item_no || ' ' || trans_qty || ' ' || unit_price"
 				+ " || ' ' || zadd_user, ';' ORDER BY bat_dt) FROM trantbm WHERE trans_code = 'REC01' AND wh_code = 'WH01' AND bat_no = 'GRN26-0001'"));
 			Assert.Equal("Posted", Assert.Throws<LogisticException>(() => _Model.UserDefine(PostArgs(), objEntity)).Logistic);
+			Assert.Equal("Posted", Assert.Throws<LogisticException>(() => _Model.Update(objEntity)).Logistic);
+			Assert.Equal("Posted", Assert.Throws<LogisticException>(() => _Model.Delete(objEntity)).Logistic);
 		}
 
 		[Theory]

@@ -550,7 +550,7 @@ namespace Ixlelin.UserPanel
 
 			QueryRows rows = new  QueryRows(Trans);
 			rows.CommandText = oZZQLite.SQLStatement;
-			rows.Top = 10;
+			rows.Top = oZZSQLStatement.Restrict;
 			rows.Open();
 
 			Wxf wxf = new Wxf();
@@ -1251,7 +1251,7 @@ namespace Ixlelin.UserPanel
                 if (objEntityZZ != null)
                 {
                     GRNHDTMEntity objZZMEMO = ((GRNHDTMEntity)(objEntityZZ));
-                    if (objZZMEMO.ODTP_STATUS == "C")
+                    if (objZZMEMO.ODTP_STATUS == "Posted")
                     {
                         throw new LogisticException("REC_NO", "Posted", _Entity.REC_NO);
                     }
@@ -1282,6 +1282,7 @@ namespace Ixlelin.UserPanel
 			objRetrieveEntity = new CriteriaRetrieve(typeof(GRNDTLMEntity));
 			objCondition = objRetrieveEntity.NewCondition();
 			objCondition.Equals("REC_DT", _Entity.REC_DT);
+			_DataPermission.TABLE_NAME="GRNDTLM";
 			_DataPermission.UpdateCondition(objCondition);
 			EntityObject objEntity = Trans.RetrieveEntity(objRetrieveEntity);
 			if (objEntity != null)
@@ -1512,7 +1513,7 @@ namespace Ixlelin.UserPanel
                 if (objEntity != null)
                 {
                     GRNHDTMEntity objZZMEMO = ((GRNHDTMEntity)(objEntity));
-                    if (objZZMEMO.ODTP_STATUS == "C")
+                    if (objZZMEMO.ODTP_STATUS == "Posted")
                     {
                         throw new LogisticException("REC_NO", "Posted", _Entity.REC_NO);
                     }
