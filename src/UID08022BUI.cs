@@ -62,7 +62,7 @@ namespace Ixlelin.UserPanel {
           _XEventArgs.Data["LOOKUP_DATA"] = _UID08022BV.ZZLookup;
           _XEventArgs.Data["LOOKUP_COLUMN_NAME"] = "REC_DT";
           _UID08022BV.ZZPanels["UID08022B", "lookup"] = _UID08022BV.ZZLookup;
-          _UID08022BV.ZZPanels["UID08022B", "column"] = _UID08022BV.ZZLookup;
+          _UID08022BV.ZZPanels["UID08022B", "column"] = "REC_DT";
         }
       } else if (cDefined_Code == "PICKUP") {
         Spliter spliter = new Spliter(_UID08022BV.ZZEventOpts);
@@ -189,6 +189,7 @@ namespace Ixlelin.UserPanel {
           ZZTrace.Error(ZFILE_NAME, exx);
         }
       } catch (Exception ex) {
+        _UID08022BV.Exceptions.Add(new LogisticException("UID08022B", ex.Message, ""));
         ZZTrace.Error(ZFILE_NAME, ex);
         try {
           Trans.RollBack();

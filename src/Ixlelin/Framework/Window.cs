@@ -180,6 +180,7 @@ namespace Ixlelin.Framework.UI
 			objRows.Open();
 			if (objRows.EOF && Page > 1)
 			{
+				objRows.Close();
 				Page = 1;
 				Process();
 				return;
