@@ -206,7 +206,6 @@ namespace Ixlelin.UserPanel {
       _UID08022BV.OnInit(objHttpContext);
 
       DbName = _UID08022BV.DbName;
-      DbName = _UID08022BV.DbName;
       ZZEventArgs = _UID08022BV.ZZEventArgs;
       ZZVIEW_STATUS_CODE = _UID08022BV.ZZVIEW_STATUS_CODE;
 

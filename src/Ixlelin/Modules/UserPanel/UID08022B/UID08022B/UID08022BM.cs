@@ -555,11 +555,9 @@ namespace Ixlelin.UserPanel
 
 			Wxf wxf = new Wxf();
 			wxf.XDeclareStart();
-			AttributeMapping objAttributeMapping;
 			foreach (AttributeMapping objMapping in oZZQLite.AttributeMappings)
 			{
-				objAttributeMapping = objMapping;
-				wxf.XDeclare(objAttributeMapping);
+				wxf.XDeclare(objMapping);
 			}
 			wxf.XDeclareFinal();
 
@@ -579,18 +577,17 @@ namespace Ixlelin.UserPanel
 				ZZColNo = 0;
 				foreach (AttributeMapping objMapping in oZZQLite.AttributeMappings)
 				{
-					objAttributeMapping = objMapping;
 					objColumnValue = rows[ZZColNo];
-					wxf[objAttributeMapping.Name] = objColumnValue;
+					wxf[objMapping.Name] = objColumnValue;
 
-					objZZCOLUMN.getDefault(objAttributeMapping.TableName, objAttributeMapping.ColumnName);
+					objZZCOLUMN.getDefault(objMapping.TableName, objMapping.ColumnName);
 					if (objZZCOLUMN.PK_COLUMN_BIT)
 					{
 						if (objData != "")
 						{
 							objData = objData + "|";
 						}
-						objData = objData + ZZGeneral.Base64Encoder(objAttributeMapping.ColumnName + "=" + objColumnValue);
+						objData = objData + ZZGeneral.Base64Encoder(objMapping.ColumnName + "=" + objColumnValue);
 					}
 					ZZColNo = ZZColNo + 1;
 				}
@@ -753,7 +750,7 @@ namespace Ixlelin.UserPanel
 			}
 			else
 			{
-				GRNDTLMEntity objEntity = (GRNDTLMEntity)objEntitys[0];
+				GRNDTLMEntity objEntity = objEntitys[0];
 					ZZTrace.IXLELIN_DEBUG_LOG = true;
 					_Entity.REC_NO = objEntity.REC_NO;
 					_Entity.REC_DT = objEntity.REC_DT;
@@ -957,7 +954,7 @@ namespace Ixlelin.UserPanel
                 EntityObject objEntity = Trans.RetrieveEntity(objCriteria);
                 if (objEntity != null)
                 {
-                    GRNHDTMEntity objZZMEMO = ((GRNHDTMEntity)(objEntity));
+                    GRNHDTMEntity objZZMEMO = (GRNHDTMEntity)objEntity;
                     if (objZZMEMO.ODTP_STATUS == "C")
                     {
                         throw new LogisticException("REC_NO", "Posted", _Entity.REC_NO);
@@ -1250,7 +1247,7 @@ namespace Ixlelin.UserPanel
                 EntityObject objEntityZZ = Trans.RetrieveEntity(objCriteria);
                 if (objEntityZZ != null)
                 {
-                    GRNHDTMEntity objZZMEMO = ((GRNHDTMEntity)(objEntityZZ));
+                    GRNHDTMEntity objZZMEMO = (GRNHDTMEntity)objEntityZZ;
                     if (objZZMEMO.ODTP_STATUS == "Posted")
                     {
                         throw new LogisticException("REC_NO", "Posted", _Entity.REC_NO);
@@ -1287,7 +1284,7 @@ namespace Ixlelin.UserPanel
 			EntityObject objEntity = Trans.RetrieveEntity(objRetrieveEntity);
 			if (objEntity != null)
 			{
-				GRNDTLMEntity objEntity1 = ((GRNDTLMEntity)(objEntity));
+				GRNDTLMEntity objEntity1 = (GRNDTLMEntity)objEntity;
 				if(objEntity1.Verified)
 				{
 					objEntity1.ZCHG_DATE = DateTime.Now;
@@ -1512,7 +1509,7 @@ namespace Ixlelin.UserPanel
                 EntityObject objEntity = Trans.RetrieveEntity(objCriteria);
                 if (objEntity != null)
                 {
-                    GRNHDTMEntity objZZMEMO = ((GRNHDTMEntity)(objEntity));
+                    GRNHDTMEntity objZZMEMO = (GRNHDTMEntity)objEntity;
                     if (objZZMEMO.ODTP_STATUS == "Posted")
                     {
                         throw new LogisticException("REC_NO", "Posted", _Entity.REC_NO);
@@ -1601,7 +1598,7 @@ namespace Ixlelin.UserPanel
 					TRANCDMEntity objTRANCDMEntity;
 					if (objItem != null)
 					{
-						objTRANCDMEntity = ((TRANCDMEntity)(objItem));
+						objTRANCDMEntity = (TRANCDMEntity)objItem;
 					}
 					else
 					{
@@ -1650,7 +1647,7 @@ namespace Ixlelin.UserPanel
 					PORDTLMEntity objPORDTLMEntity;
 					if (objItemYY != null)
 					{
-						objPORDTLMEntity = ((PORDTLMEntity)(objItemYY));
+						objPORDTLMEntity = (PORDTLMEntity)objItemYY;
 						if (objPORDTLMEntity.PO_REC_QTY - objPORDTLMEntity.PO_RTV_QTY + objEntity2.TRANS_QTY > objPORDTLMEntity.PO_REQ_QTY)
 						{
 							throw new LogisticException("TRANS_QTY", "OVER_REC", "");
