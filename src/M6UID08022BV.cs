@@ -1312,18 +1312,18 @@ namespace Ixlelin.UserPanel
 				//Lookup Option
 				if(_WebOption.Text!= "" && _WebLookup.Text!="")
 				{
-				string cc = "";
-				cc += ";GRNDTLM.REC_NO";
-				cc += ";GRNDTLM.REC_DT";
-				cc += ";GRNDTLM.TRANS_PO_DT";
-				cc += ";GRNDTLM.TRANS_PO_NO";
-				cc += ";GRNDTLM.ITEM_NO";
-				cc += ";GRNDTLM.UOM_CODE";
-				cc += ";GRNDTLM.TRANS_UDFX1";
-				cc += ";GRNDTLM.TRANS_UDFX3";
-				cc += ";GRNDTLM.TRANS_UDFX4";
-				cc += ";GRNDTLM.REFX_NO";
-				cc += ";GRNDTLM.TRANS_RMK";
+				string LOOKUP_COLUMN_NAME = "";
+				LOOKUP_COLUMN_NAME += ";GRNDTLM.REC_NO";
+				LOOKUP_COLUMN_NAME += ";GRNDTLM.REC_DT";
+				LOOKUP_COLUMN_NAME += ";GRNDTLM.TRANS_PO_DT";
+				LOOKUP_COLUMN_NAME += ";GRNDTLM.TRANS_PO_NO";
+				LOOKUP_COLUMN_NAME += ";GRNDTLM.ITEM_NO";
+				LOOKUP_COLUMN_NAME += ";GRNDTLM.UOM_CODE";
+				LOOKUP_COLUMN_NAME += ";GRNDTLM.TRANS_UDFX1";
+				LOOKUP_COLUMN_NAME += ";GRNDTLM.TRANS_UDFX3";
+				LOOKUP_COLUMN_NAME += ";GRNDTLM.TRANS_UDFX4";
+				LOOKUP_COLUMN_NAME += ";GRNDTLM.REFX_NO";
+				LOOKUP_COLUMN_NAME += ";GRNDTLM.TRANS_RMK";
 				ZZTrace.Error(ZFILE_NAME,"lookup_xxxxxx"+_WebOption.Text);
 				if(_WebOption.Text.IndexOf(";")>-1)
 				{
@@ -1331,7 +1331,7 @@ namespace Ixlelin.UserPanel
 				}
 				else if(_WebOption.Text=="ZZLOOKUP_ANY_COLUMN") 
 				{
-				_WebCellsPanel.AddXWhereClause("ZZLOOKUP_ANY_COLUMN",cc,_WebLookup.Text);
+				_WebCellsPanel.AddXWhereClause("ZZLOOKUP_ANY_COLUMN",LOOKUP_COLUMN_NAME,_WebLookup.Text);
 				}else{
 				_WebCellsPanel.AddXWhereClause("",_WebOption.Text,_WebLookup.Text);
 				}	

@@ -954,8 +954,8 @@ namespace Ixlelin.UserPanel
                 EntityObject objEntity = Trans.RetrieveEntity(objCriteria);
                 if (objEntity != null)
                 {
-                    GRNHDTMEntity objZZMEMO = (GRNHDTMEntity)objEntity;
-                    if (objZZMEMO.ODTP_STATUS == "C")
+                    GRNHDTMEntity objGRNHDTMEntity = (GRNHDTMEntity)objEntity;
+                    if (objGRNHDTMEntity.ODTP_STATUS == "C")
                     {
                         throw new LogisticException("REC_NO", "Posted", _Entity.REC_NO);
                     }
@@ -1247,8 +1247,8 @@ namespace Ixlelin.UserPanel
                 EntityObject objEntityZZ = Trans.RetrieveEntity(objCriteria);
                 if (objEntityZZ != null)
                 {
-                    GRNHDTMEntity objZZMEMO = (GRNHDTMEntity)objEntityZZ;
-                    if (objZZMEMO.ODTP_STATUS == "Posted")
+                    GRNHDTMEntity objGRNHDTMEntity = (GRNHDTMEntity)objEntityZZ;
+                    if (objGRNHDTMEntity.ODTP_STATUS == "Posted")
                     {
                         throw new LogisticException("REC_NO", "Posted", _Entity.REC_NO);
                     }
@@ -1509,8 +1509,8 @@ namespace Ixlelin.UserPanel
                 EntityObject objEntity = Trans.RetrieveEntity(objCriteria);
                 if (objEntity != null)
                 {
-                    GRNHDTMEntity objZZMEMO = (GRNHDTMEntity)objEntity;
-                    if (objZZMEMO.ODTP_STATUS == "Posted")
+                    GRNHDTMEntity objGRNHDTMEntity = (GRNHDTMEntity)objEntity;
+                    if (objGRNHDTMEntity.ODTP_STATUS == "Posted")
                     {
                         throw new LogisticException("REC_NO", "Posted", _Entity.REC_NO);
                     }
@@ -1548,7 +1548,7 @@ namespace Ixlelin.UserPanel
 		}
 
 
-		public     UID08022BE UserDefine(XEventArgs cMethod, UID08022BE _Entity)
+		public     UID08022BE UserDefine(XEventArgs objEventArgs, UID08022BE _Entity)
 		{
 			//    VALIDATION  //
 			if (_Entity.REC_NO == "")
@@ -1568,15 +1568,15 @@ namespace Ixlelin.UserPanel
 			}
 			else
 			{
-				GRNHDTMEntity objZZMLISTEntity = (GRNHDTMEntity)objEntityContainerZZ[0];
+				GRNHDTMEntity objGRNHDTMEntity = (GRNHDTMEntity)objEntityContainerZZ[0];
 				// VALIDATE VERIFIED PO--begin
-				if (objZZMLISTEntity.ODTP_STATUS == "Posted")
+				if (objGRNHDTMEntity.ODTP_STATUS == "Posted")
 				{
 					throw new LogisticException("REC_NO", "Posted", _Entity.REC_NO);
 				}
 				// VALIDATE VERIFIED PO--end
-				objZZMLISTEntity.ODTP_STATUS = "Posted";
-				Trans.SaveChanges(objZZMLISTEntity);
+				objGRNHDTMEntity.ODTP_STATUS = "Posted";
+				Trans.SaveChanges(objGRNHDTMEntity);
 
 				CriteriaRetrieve objRetrieveEntity = new CriteriaRetrieve(typeof(GRNDTLMEntity));
 				Condition objCondition = objRetrieveEntity.NewCondition();
@@ -1591,25 +1591,25 @@ namespace Ixlelin.UserPanel
 					ZZTrace.Debug(ZFILE_NAME, "UID08021A_POSTED.....2");
 					ZZTrace.Debug(ZFILE_NAME, objEntity2.REC_DT);
 					//GET DEFAULT ITEM //
-					CriteriaRetrieve objRetrieveItem = new CriteriaRetrieve(typeof(TRANCDMEntity));
-					objCondition = objRetrieveItem.NewCondition();
-					objCondition.Equals("TRANS_CODE", objZZMLISTEntity.TRANS_CODE);
-					EntityObject objItem = Trans.RetrieveEntity(objRetrieveItem);
+					CriteriaRetrieve objRetrieveTRANCDM = new CriteriaRetrieve(typeof(TRANCDMEntity));
+					objCondition = objRetrieveTRANCDM.NewCondition();
+					objCondition.Equals("TRANS_CODE", objGRNHDTMEntity.TRANS_CODE);
+					EntityObject objTRANCDM = Trans.RetrieveEntity(objRetrieveTRANCDM);
 					TRANCDMEntity objTRANCDMEntity;
-					if (objItem != null)
+					if (objTRANCDM != null)
 					{
-						objTRANCDMEntity = (TRANCDMEntity)objItem;
+						objTRANCDMEntity = (TRANCDMEntity)objTRANCDM;
 					}
 					else
 					{
-						throw new LogisticException("TRANS_CODE", "DataNotFd", objZZMLISTEntity.TRANS_CODE);
+						throw new LogisticException("TRANS_CODE", "DataNotFd", objGRNHDTMEntity.TRANS_CODE);
 					}
 
 					//	CALL CLASS-ZZTRAN	//
 					ZZTRANTBM oZZTRANTBM = new ZZTRANTBM();
-					oZZTRANTBM.TRANS_CODE = objZZMLISTEntity.TRANS_CODE;
-					oZZTRANTBM.TRANS_DATE = objZZMLISTEntity.TRANS_DATE;
-					oZZTRANTBM.WH_CODE = objZZMLISTEntity.WH_CODE;
+					oZZTRANTBM.TRANS_CODE = objGRNHDTMEntity.TRANS_CODE;
+					oZZTRANTBM.TRANS_DATE = objGRNHDTMEntity.TRANS_DATE;
+					oZZTRANTBM.WH_CODE = objGRNHDTMEntity.WH_CODE;
 					oZZTRANTBM.ZZLOGON_ID = ZZLOGON_ID;
 					oZZTRANTBM.ZZLiveBlock = this.ZZLiveBlock;
 					oZZTRANTBM.UID_CODE = ZFILE_NAME;
@@ -1640,14 +1640,14 @@ namespace Ixlelin.UserPanel
 					}
 
 					// PO CONTROL //
-					CriteriaRetrieve objRetrieveItemYY = new CriteriaRetrieve(typeof(PORDTLMEntity));
-					objCondition = objRetrieveItemYY.NewCondition();
+					CriteriaRetrieve objRetrievePORDTLM = new CriteriaRetrieve(typeof(PORDTLMEntity));
+					objCondition = objRetrievePORDTLM.NewCondition();
 					objCondition.Equals("PO_DT", objEntity2.TRANS_PO_DT);
-					EntityObject objItemYY = Trans.RetrieveEntity(objRetrieveItemYY);
+					EntityObject objPORDTLM = Trans.RetrieveEntity(objRetrievePORDTLM);
 					PORDTLMEntity objPORDTLMEntity;
-					if (objItemYY != null)
+					if (objPORDTLM != null)
 					{
-						objPORDTLMEntity = (PORDTLMEntity)objItemYY;
+						objPORDTLMEntity = (PORDTLMEntity)objPORDTLM;
 						if (objPORDTLMEntity.PO_REC_QTY - objPORDTLMEntity.PO_RTV_QTY + objEntity2.TRANS_QTY > objPORDTLMEntity.PO_REQ_QTY)
 						{
 							throw new LogisticException("TRANS_QTY", "OVER_REC", "");
